@@ -1,0 +1,12 @@
+/*
+ * Event data handing one settable CustomNativeTemplateAd instance to subscribers.
+ */
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class CustomNativeEventArgs : EventArgs
+    {
+        public CustomNativeTemplateAd nativeAd { get; set; }
+    }
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class Level17Clear : MonoBehaviour {
+
+	
+	public static bool LevelClear;
+	public GameObject LevelCompleteBtn;
+
+	// Use this for initialization
+	void Start () {
+	
+		LevelClear = false;		
+		LevelCompleteBtn.SetActive(false);
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	
+	
+	void OnTriggerEnter(Collider other) 
+	{		
+		if(other.tag == "PlayerTruckTrailer") 
+		{	
+			LevelCompleteBtn.SetActive(true);
+		}
+	}
+	
+	void OnTriggerExit(Collider other) 
+	{		
+		if(other.tag == "PlayerTruckTrailer") 
+		{	
+			LevelCompleteBtn.SetActive(false);
+		}
+	}
+	
+	public void LevelCompleteClick()
+	{
+		LevelClear = true;
+		LevelCompleteBtn.SetActive(false);
+		Destroy(this.gameObject);
+	}
+}

@@ -1,0 +1,96 @@
+/*
+ * Coupling point where a PlayerTruck attaches a trailer if its heading is near a fixed yaw. Update
+ * keeps a window of ±20° around ChainVehicle's yaw. Entering the trigger shows the chain button
+ * only when VehicleFixedValue lies inside that window. The click swaps the placeholder trailer for
+ * the real one at ChainVehicle's pose, detaches and enables the RCC camera, arms the level-clear
+ * collider and destroys this point 0.5 s later.
+ */
+using UnityEngine;
+
+public class TraileChainScript : MonoBehaviour
+{
+	public bool CamTarget;
+
+	public RCC_Camera cARcAMsCRIPT;
+
+	public GameObject RccCarMainCamera;
+
+	private float val1;
+
+	private float val2;
+
+	public float VehicleFixedValue;
+
+	public GameObject ChainVehicle;
+
+	public GameObject TrailerVehicle;
+
+	public GameObject TempTrailerVehicle;
+
+	public GameObject ChainTrailerBtn;
+
+	private bool ChainBool;
+
+	public GameObject LevelClearCollider;
+
+	private float resultangle;
+
+	private void Start()
+	{
+		ChainTrailerBtn.SetActive(false);
+		CamTarget = false;
+		LevelClearCollider.SetActive(false);
+	}
+
+	private void Update()
+	{
+		if (ChainVehicle != null)
+		{
+			val1 = ChainVehicle.transform.eulerAngles.y;
+			val1 -= 20f;
+			val2 = ChainVehicle.transform.eulerAngles.y;
+			val2 += 20f;
+		}
+		resultangle = Mathf.DeltaAngle(base.transform.eulerAngles.y, ChainVehicle.transform.eulerAngles.y);
+		resultangle = Mathf.Abs(resultangle);
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		// Example: a yaw of 90 gives a window of 70 to 110, so VehicleFixedValue 100 passes and
+		// 120 does not.
+		if (other.tag == "PlayerTruck" && val1 < VehicleFixedValue && val2 > VehicleFixedValue)
+		{
+			ChainTrailerBtn.SetActive(true);
+		}
+	}
+
+	private void OnTriggerExit(Collider other)
+	{
+		if (other.tag == "PlayerTruck")
+		{
+			ChainTrailerBtn.SetActive(false);
+		}
+	}
+
+	public void ChainTrailerBtnClick()
+	{
+		TempTrailerVehicle.SetActive(false);
+		TrailerVehicle.SetActive(true);
+		TrailerVehicle.transform.position = ChainVehicle.transform.position;
+		TrailerVehicle.transform.rotation = ChainVehicle.transform.rotation;
+		RccCarMainCamera.transform.parent = null;
+		cARcAMsCRIPT.enabled = true;
+		CamTarget = true;
+		LevelClearCollider.SetActive(true);
+		ChainVehicle.SetActive(false);
+		ChainTrailerBtn.SetActive(false);
+		ChainBool = false;
+		Object.Destroy(base.gameObject, 0.5f);
+	}
+
+	private void CamChange()
+	{
+		CamTarget = true;
+	}
+}

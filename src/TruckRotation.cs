@@ -1,0 +1,16 @@
+/*
+ * Spins this object around its local Y axis at 20 degrees per second.
+ */
+using UnityEngine;
+
+public class TruckRotation : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		base.transform.Rotate(0f, -20f * Time.deltaTime, 0f);
+	}
+}
