@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Analytics;
 using System.Collections.Generic;
-using UnityEngine.Purchasing.Security;
-using UnityEngine.Networking;
 
 public class GameManagerzz : MonoBehaviour
 {

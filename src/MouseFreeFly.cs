@@ -7,6 +7,7 @@ using UnityEngine;
 public partial class MouseFreeFly : MonoBehaviour {
     float moveFactor;
     float rotFactor;
+    Vector3 lookAngle;
 
     public MouseFreeFly() {
         moveFactor = 5.0f;

@@ -15,10 +15,13 @@ namespace Crosstales.Radio.Demo
       public GameObject VisualPrefab;
 
       public float Gain = 250f;
+      public Vector3 Gravity;
+      public Vector3 EndRotation;
 
       private LineRenderer lRenderer;
       private Transform tf;
       private Transform[] visualTransforms;
+      private Vector3 visualPos;
 
       public AudioVisualizer()
       {

@@ -12,12 +12,15 @@ namespace Crosstales.Radio.Demo
    {
       #region Variables
 
+      public Vector3 Speed;
+
       public Vector2 ChangeInterval = new Vector2(10f, 45f);
 
       private Transform tf;
 
       private float elapsedTime;
       private float changeTime;
+      private Vector3 speed;
 
       #endregion
 

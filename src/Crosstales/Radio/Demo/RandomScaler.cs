@@ -12,6 +12,9 @@ namespace Crosstales.Radio.Demo
    {
       #region Variables
 
+      public Vector3 ScaleMin;
+      public Vector3 ScaleMax;
+
       public bool Uniform;
 
       public Vector2 ChangeInterval = new Vector2(10f, 45f);
@@ -21,6 +24,8 @@ namespace Crosstales.Radio.Demo
       private float elapsedTime;
       private float changeTime;
       private float lerpTime;
+      private Vector3 startScale;
+      private Vector3 endScale;
 
       #endregion
 

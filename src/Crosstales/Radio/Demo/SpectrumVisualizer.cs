@@ -20,6 +20,7 @@ namespace Crosstales.Radio.Demo
 
       private Transform tf;
       private Transform[] visualTransforms;
+      private Vector3 visualPos;
 
       #endregion
 
