@@ -83,8 +83,7 @@ namespace UnityEngine
 		public GameObject(string name)
 		{
 			this.name = name;
-			transform = name == null ? null : new Transform();
-			if (transform == null) { transform = new Transform(); this.name = "New Game Object"; }
+			transform = new Transform();
 			transform.gameObject = this;
 			components.Add(transform);
 			World.objects.Add(this);
