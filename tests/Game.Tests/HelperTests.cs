@@ -34,6 +34,8 @@ public class HelperTests : SceneTest
 		Assert.Equal(Color.yellow, colour.GetComponent<Renderer>().material.color);
 		Assert.Equal(Color.red, dir.GetComponent<Renderer>().material.color);
 		Assert.Equal(Time.time * 0.25f, dir.GetComponent<Renderer>().material.mainTextureOffset.y, 4);
+		Run(0.5f);
+		Assert.Equal(Color.green, colour.GetComponent<Renderer>().material.color);
 
 		var bounce = Add<ArrowAnim>();
 		bounce.Target1 = Obj("t1").transform; bounce.Target1.position = new Vector3(0, 0, 1);
@@ -263,7 +265,7 @@ public class HelperTests : SceneTest
 	[Theory]
 	[InlineData(3072, 250f)]
 	[InlineData(2048, 150f)]
-	public void CameraFarIncrease_MemoryBands(int memory, float far)
+	public void H4_CameraFarIncreaseMemoryBands(int memory, float far)
 	{
 		EngineHost.SetMemory(memory);
 		var main = FarZone(out var zone);
