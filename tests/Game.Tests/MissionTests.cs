@@ -48,23 +48,23 @@ public class MissionTests : SceneTest
 		new object[] { typeof(RescueLevel1Clear), "PlayerTruckTrailer", null, null, 5 },
 		new object[] { typeof(RescueLevel1Clear), "ExcuvatorContainerTag", null, null, 3 },
 	};
-	public static IEnumerable<object[]> ButtonZones = ParkZones.Concat(new[]
+	public static IEnumerable<object[]> ButtonZones = ParkZones.Select(r => new[] { r[0], r[1], r[2], r[4] }).Concat(new[]
 	{
-		new object[] { typeof(RescueLevel2Destination), "PlayerTruckTrailer", "ExcavatorChangeBtn", null, 5 },
-		new object[] { typeof(RescueLevel2ChangetoCatterpillar), "ExcuvatorTag", "CatterpillarChangeBtn", null, 5 },
-		new object[] { typeof(RescueLevel2ChangeToContainer), "ExcuvatorContainerTag", "ExcavatorChangeBtn", null, 3 },
-		new object[] { typeof(RescueLevel2DestinationConatinerPicker), "PlayerTruckTrailer", "ExcavatorChangeBtn", null, 3 },
-		new object[] { typeof(RescueLevel2DestinationChangetoConatinerPick), "ExcuvatorContainerTag", "ExcavatorChangeBtn", null, 3 },
-		new object[] { typeof(RescueLevel2DestinationConatinerDroper), "ExcuvatorContainerTag", "ExcavatorChangeBtn", null, 3 },
-		new object[] { typeof(RescueLevel2LevelClear), "CatterpillarTag", "LevelClearBtn", null, 5 },
-		new object[] { typeof(ExcavatorCarPicker), "ExcuvatorTag", "okBtn", null, 5 },
-		new object[] { typeof(ExcavatorCarDroper), "ExcuvatorTag", "okBtn", null, 5 },
-		new object[] { typeof(CarDropTrigger), "SandDropObj", "DropBtn", null, 5 },
-		new object[] { typeof(ControlChnageExcuvatorCarToSandPick), "ExcuvatorTag", "SandPickBtn", null, 5 },
-		new object[] { typeof(SandDropsOnHolePoint1), "ExcuvatorTag", "SandDropBtn", null, 5 },
-		new object[] { typeof(SandDropsOnHolePoint2), "ExcuvatorTag", "SandDropBtn", null, 5 },
-		new object[] { typeof(SandDropsOnHolePoint3), "ExcuvatorTag", "SandDropBtn", null, 5 },
-		new object[] { typeof(SandDropScript), "PlayerTruckTrailer", "SandDropBtn", null, 5 },
+		new object[] { typeof(RescueLevel2Destination), "PlayerTruckTrailer", "ExcavatorChangeBtn", 5 },
+		new object[] { typeof(RescueLevel2ChangetoCatterpillar), "ExcuvatorTag", "CatterpillarChangeBtn", 5 },
+		new object[] { typeof(RescueLevel2ChangeToContainer), "ExcuvatorContainerTag", "ExcavatorChangeBtn", 3 },
+		new object[] { typeof(RescueLevel2DestinationConatinerPicker), "PlayerTruckTrailer", "ExcavatorChangeBtn", 3 },
+		new object[] { typeof(RescueLevel2DestinationChangetoConatinerPick), "ExcuvatorContainerTag", "ExcavatorChangeBtn", 3 },
+		new object[] { typeof(RescueLevel2DestinationConatinerDroper), "ExcuvatorContainerTag", "ExcavatorChangeBtn", 3 },
+		new object[] { typeof(RescueLevel2LevelClear), "CatterpillarTag", "LevelClearBtn", 5 },
+		new object[] { typeof(ExcavatorCarPicker), "ExcuvatorTag", "okBtn", 5 },
+		new object[] { typeof(ExcavatorCarDroper), "ExcuvatorTag", "okBtn", 5 },
+		new object[] { typeof(CarDropTrigger), "SandDropObj", "DropBtn", 5 },
+		new object[] { typeof(ControlChnageExcuvatorCarToSandPick), "ExcuvatorTag", "SandPickBtn", 5 },
+		new object[] { typeof(SandDropsOnHolePoint1), "ExcuvatorTag", "SandDropBtn", 5 },
+		new object[] { typeof(SandDropsOnHolePoint2), "ExcuvatorTag", "SandDropBtn", 5 },
+		new object[] { typeof(SandDropsOnHolePoint3), "ExcuvatorTag", "SandDropBtn", 5 },
+		new object[] { typeof(SandDropScript), "PlayerTruckTrailer", "SandDropBtn", 5 },
 	});
 
 	static Component Zone(Type type, int index)
@@ -98,7 +98,7 @@ public class MissionTests : SceneTest
 	}
 
 	[Theory, MemberData(nameof(ButtonZones))]
-	public void WrongTagShowsNoButton(Type type, string tag, string button, string click, int index)
+	public void WrongTagShowsNoButton(Type type, string tag, string button, int index)
 	{
 		var zone = Zone(type, index);
 		foreach (string other in new[] { "PlayerTruckTrailer", "ExcuvatorTag", "CatterpillarTag", "ExcuvatorContainerTag", "SandDropObj", "Untagged" })
