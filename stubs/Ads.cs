@@ -11,7 +11,8 @@ namespace GoogleMobileAds.Api
     }
 }
 
-public class AdsCallerManager : MonoBehaviour
+// A banner caller: records whether its banner would be shown.
+public class BannerAdStandIn : MonoBehaviour
 {
     public bool BannerShown;
 
@@ -24,7 +25,10 @@ public class AdsCallerManager : MonoBehaviour
     {
         BannerShown = false;
     }
+}
 
+public class AdsCallerManager : BannerAdStandIn
+{
     void Update()
     {
         // GameManagerzz.Yes_Click asks for a reward ad; answer "not watched" (2), never 1.
@@ -36,17 +40,6 @@ public class AdsCallerManager : MonoBehaviour
     }
 }
 
-public class RectangleBannerAd_aa : MonoBehaviour
+public class RectangleBannerAd_aa : BannerAdStandIn
 {
-    public bool BannerShown;
-
-    public void ShowBanner()
-    {
-        BannerShown = true;
-    }
-
-    public void HideBanner()
-    {
-        BannerShown = false;
-    }
 }
