@@ -11,11 +11,9 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 	public class BoxCollider : Collider { }
 	public class MeshCollider : Collider { }
-	public class SphereCollider : Collider { }
 
 	public class WheelCollider : Collider
 	{
@@ -39,7 +37,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool isKinematic;
-		public bool useGravity = true;
 		public RigidbodyConstraints constraints;
 	}
 
@@ -79,26 +76,17 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float farClipPlane = 1000f;
-		public float fieldOfView = 60f;
 	}
 
 	public class Sprite : Object { }
-	public class Texture : Object { }
 	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public float volume = 1f;
 		public float pitch = 1f;
-		public bool loop;
-		public bool mute;
-		public bool isPlaying { get; private set; }
-		public readonly List<AudioClip> OneShots = new List<AudioClip>();
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { OneShots.Add(clip); }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { OneShots.Add(clip); }
+		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 
 	public class AnimationClip : Object { }
@@ -117,16 +105,13 @@ namespace UnityEngine
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
-		public string Playing;
-
 		public AnimationState this[string name] { get { return states.FirstOrDefault(s => s.name == name); } }
 		public void AddClip(AnimationClip clip, string newName) { states.Add(new AnimationState { name = newName }); }
 		public int GetClipCount() { return states.Count; }
 		public IEnumerator GetEnumerator() { return states.ToList().GetEnumerator(); }
 		public void Sample() { }
-		public bool Play() { return states.Count > 0 && Play(states[0].name); }
-		public bool Play(string animation) { Playing = animation; return true; }
-		public void CrossFade(string animation) { Playing = animation; }
+		public bool Play(string animation) { return this[animation] != null; }
+		public void CrossFade(string animation) { }
 	}
 
 	public class Animator : Behaviour

@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static readonly List<string> GuiLabels = new List<string>();
-		public static bool QuitRequested;
 
 		/// <summary>Empties the scene and puts every engine service back to its start state.</summary>
 		public static void Reset(int buildIndex = 0)
@@ -19,10 +18,9 @@ namespace UnityEngine
 			World.Clear();
 			Time.timeScale = 1f;
 			Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = 0f;
-			Time.frameCount = 0;
 			Input.held.Clear(); Input.down.Clear(); Input.up.Clear(); Input.axes.Clear();
 			PlayerPrefs.DeleteAll();
-			OpenedUrls.Clear(); GuiLabels.Clear(); QuitRequested = false;
+			OpenedUrls.Clear(); GuiLabels.Clear();
 			Analytics.Analytics.Events.Clear();
 			AudioListener.pause = false;
 			AudioListener.spectrum = new float[0];
@@ -37,7 +35,6 @@ namespace UnityEngine
 		/// <summary>Runs one frame of deltaTime seconds (unscaled; Time.timeScale scales it).</summary>
 		public static void Frame(float deltaTime = 0.02f)
 		{
-			Time.frameCount++;
 			Time.unscaledDeltaTime = deltaTime;
 			Time.unscaledTime += deltaTime;
 			Time.deltaTime = deltaTime * Time.timeScale;

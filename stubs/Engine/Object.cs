@@ -58,15 +58,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)World.Clone(original, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			T copy = (T)World.Clone(original, go => { go.transform.position = position; go.transform.rotation = rotation; });
-			return copy;
-		}
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)World.Clone(original, go => go.transform.SetParent(parent, false));
+			return (T)World.Clone(original, go => { go.transform.position = position; go.transform.rotation = rotation; });
 		}
 	}
 
@@ -124,7 +118,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -141,8 +134,6 @@ namespace UnityEngine
 				child.gameObject.Collect(list, includeInactive);
 		}
 
-		public bool CompareTag(string other) { return tag == other; }
-
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
@@ -158,7 +149,6 @@ namespace UnityEngine
 		{
 			return World.objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.tag == tag);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 	}
 
 	public class Component : Object
@@ -169,11 +159,9 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string other) { return gameObject.tag == other; }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 	}
@@ -217,7 +205,6 @@ namespace UnityEngine
 		}
 		public void StopCoroutine(string methodName) { World.routines.RemoveAll(r => r.owner == (object)this && r.method == methodName); }
 		public void StopCoroutine(Coroutine routine) { World.routines.Remove(routine); }
-		public void StopAllCoroutines() { World.routines.RemoveAll(r => r.owner == (object)this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -239,8 +226,6 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-
-	public class WaitForEndOfFrame : YieldInstruction { }
 
 	public class ScriptableObject : Object { }
 

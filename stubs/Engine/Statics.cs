@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float unscaledTime { get; internal set; }
-		public static int frameCount { get; internal set; }
 	}
 
 	public enum KeyCode { None, Mouse0, Mouse1, LeftShift, RightShift, Space, Escape, U, Y }
@@ -40,7 +39,6 @@ namespace UnityEngine
 		public static int loadedLevel { get { return SceneManagement.SceneManager.buildIndex; } }
 		public static void LoadLevel(int index) { World.sceneToLoad = index; }
 		public static void OpenURL(string url) { EngineHost.OpenedUrls.Add(url); }
-		public static void Quit() { EngineHost.QuitRequested = true; }
 	}
 
 	public static class Screen
@@ -71,9 +69,7 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return store.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { store[key] = value; }
-		public static bool HasKey(string key) { return store.ContainsKey(key); }
 		public static void DeleteAll() { store.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Debug
@@ -152,7 +148,6 @@ namespace UnityEngine.SceneManagement
 	{
 		internal static int buildIndex;
 		public static Scene GetActiveScene() { return new Scene { buildIndex = buildIndex }; }
-		public static void LoadScene(int sceneBuildIndex) { UnityEngine.Application.LoadLevel(sceneBuildIndex); }
 	}
 }
 

@@ -76,33 +76,12 @@ namespace UnityEngine
 			else rotation = q * rotation;
 		}
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void Rotate(Vector3 axis, float angle, Space relativeTo)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-		}
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-
-		public void LookAt(Transform target) { LookAt(target.position); }
-		public void LookAt(Vector3 worldPosition)
-		{
-			Vector3 d = worldPosition - position;
-			if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, Vector3.up);
-		}
+		public void Translate(float x, float y, float z) { position += TransformDirection(new Vector3(x, y, z)); }
 	}
 
 	public class RectTransform : Component
 	{
 		public Vector2 anchoredPosition;
-		public Vector2 sizeDelta;
 	}
 }

@@ -18,7 +18,6 @@ namespace UnityEngine.UI
 	{
 		public Sprite sprite;
 		public Sprite overrideSprite;
-		public float fillAmount = 1f;
 	}
 
 	public class Selectable : Behaviour
@@ -32,7 +31,6 @@ namespace UnityEngine.UI
 	public class Scrollbar : Selectable
 	{
 		public float size;
-		public float value;
 	}
 
 	public class ScrollRect : Behaviour
