@@ -572,7 +572,6 @@ public class GameManagerzz : MonoBehaviour
                 SteeringDisable = true;
                 LevelClearAD = false;
                 LevelClear = false;
-            }
             if (SceneManager.GetActiveScene().buildIndex == 4)
             {
                 Invoke("DelayMissionComplete", 0f);
@@ -593,6 +592,7 @@ public class GameManagerzz : MonoBehaviour
             Analytics.CustomEvent(levelEventStr, levelParams);
             Analytics.CustomEvent("LevelCompleteScreen");
             CustomAnalytics.eventMessage("Clear_Level_" + currectlevel);
+            }
         }
         #endregion
 

@@ -92,6 +92,22 @@ public class LevelFlowTests : SceneTest
 		Assert.Equal(0, Time.timeScale);
 	}
 
+	// StoneDropping reports the clear on every frame once its rocks are gone: the reward is paid once.
+	[Fact]
+	public void ClearReportedEveryFrame_PaysOnce()
+	{
+		Level(15, 150);
+		PlayerPrefs.SetInt("Cash", 40);
+		var d = Add<StoneDropping>();
+		d.RockSet = Obj("RockSet");
+		Run(7, 0.5f);
+		Assert.True(gm.LevelCompleteDialogue_English.activeSelf);
+		Assert.Equal(0, Time.timeScale);
+		int total = int.Parse(GameObject.Find("TotalReward").GetComponent<Text>().text.TrimStart(':'));
+		Assert.Equal(40 + total, PlayerPrefs.GetInt("Cash"));
+		Assert.Single(FirebaseAnalytics.LoggedEvents, "Clear_Level_14");
+	}
+
 	[Theory, InlineData(false), InlineData(true)]
 	public void L3_LevelFailed(bool damage)
 	{
