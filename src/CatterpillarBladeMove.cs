@@ -139,6 +139,7 @@ public class CatterpillarBladeMove : MonoBehaviour {
     public void NewDownBtnClickUp()
     {
         ActiobBool = false;
+        isGearImage1 = false;
     }
     public void NewDownBtnClickDown()
     {
@@ -153,6 +154,7 @@ public class CatterpillarBladeMove : MonoBehaviour {
         NewUpBtnClickUp()
     {
         ActiobBool2 = false;
+        isGearImage2 = false;
     }
     public void NewUPBtnClickDown()
     {

@@ -138,6 +138,7 @@ public class CatterpillarBladeRotation : MonoBehaviour {
     public void NewDownBtnClickUp()
     {
         ActiobBool = false;
+        isGearImage1 = false;
     }
     public void NewDownBtnClickDown()
     {
@@ -152,6 +153,7 @@ public class CatterpillarBladeRotation : MonoBehaviour {
     public void NewUPBtnClickUp()
     {
         ActiobBool2 = false;
+        isGearImage2 = false;
     }
     public void NewUPBtnClickDown()
     {

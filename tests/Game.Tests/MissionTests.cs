@@ -339,6 +339,23 @@ public class MissionTests : SceneTest
 		Assert.True(!On(loader.arrows1) && On(loader.arrows2));
 	}
 
+	// Releasing a blade button before its stop leaves no gear held.
+	[Fact]
+	public void ShortBladePress_ReleasesTheGear()
+	{
+		var rot = Wire<CatterpillarBladeRotation>();
+		var move = Wire<CatterpillarBladeMove>();
+		Frames();
+		Turn(rot.NewDownBtnClickDown, rot.NewDownBtnClickUp, 0.3f);
+		Assert.True(rot.transform.localRotation.x < -0.01f && On(rot.NeutralImage) && !On(rot.ReverseImage));
+		Turn(rot.NewUPBtnClickDown, rot.NewUPBtnClickUp);
+		Assert.True(rot.transform.localRotation.x > -0.001f);
+		Turn(move.NewDownBtnClickDown, move.NewDownBtnClickUp, 0.06f);
+		Run(1f);
+		Turn(move.NewDownBtnClickDown, move.NewDownBtnClickUp, 0.3f);
+		Assert.InRange(move.transform.localRotation.x, -0.008f, -0.005367468f);
+	}
+
 	[Fact]
 	public void BladeFullAt20StonesAndNotHereAwayFromDrop()
 	{
