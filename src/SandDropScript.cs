@@ -101,9 +101,8 @@ public class SandDropScript : MonoBehaviour
                 {
                     SandDropObject.transform.Rotate(Vector3.right * Time.deltaTime * speed);
                 }
-                // This is scheduled again on every frame at the target. SandStaticBool makes the
-                // swap in ControlsTrue happen once, but its trailing camera and control lines run
-                // on each call.
+                // This is scheduled again on every frame at the target. SandStaticBool makes
+                // ControlsTrue's swap, camera and control lines run once.
                 Invoke("ControlsTrue", 7.5f);
 
             }
@@ -197,12 +196,11 @@ public class SandDropScript : MonoBehaviour
 
             }
 
+            GameManagerzz.MobileControlCounter = 1;
+            CarCamera.enabled = true;
+            AnimationCamera.enabled = false;
+            SandDropCollider.SetActive(false);
         }
-
-        GameManagerzz.MobileControlCounter = 1;
-        CarCamera.enabled = true;
-        AnimationCamera.enabled = false;
-        SandDropCollider.SetActive(false);
 
     }
 

@@ -282,6 +282,28 @@ public class MissionTests : SceneTest
 		Assert.Equal(park, On(s.LevelClearCollider) && On(s.ParkMsg) && !s.TruckTrailer.GetComponent<Rigidbody>().isKinematic);
 	}
 
+	// The driving controls come back once after the dump; at index 28 the level clears and they stay hidden.
+	[Theory, InlineData(28), InlineData(5)]
+	public void SandDump_ControlsBackOnlyWithoutClear(int index)
+	{
+		EngineHost.SetBuildIndex(index);
+		var gm = Wire<GameManagerzz>();
+		gm.CarBustedtimer = 100;
+		var dialog = gm.LevelCompleteDialogue_English;
+		foreach (var n in new[] { "RealReward", "BonusReward", "TotalReward" }) Add<UnityEngine.UI.Text>(n, dialog);
+		for (int i = 1; i <= 3; i++) Add<UnityEngine.UI.Image>("Star" + i, dialog);
+		dialog.SetActive(false);
+		var s = Wire<SandDropScript>();
+		s.TruckTrailer.tag = "PlayerTruckTrailer"; s.TruckTrailer.AddComponent<Rigidbody>();
+		s.Target1.position = P3;
+		Run(3);
+		Enter(s, "PlayerTruckTrailer"); s.SandDropBtnClick();
+		Run(20);
+		Assert.Equal(index == 28, dialog.activeSelf);
+		Run(5);
+		Assert.Equal(index != 28, On(gm.Gas) && On(gm.Brake));
+	}
+
 	static BladeStonePick Blade()
 	{
 		var b = Wire<BladeStonePick>();
