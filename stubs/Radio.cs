@@ -26,6 +26,7 @@ namespace Crosstales.Radio
 
         private bool playing;
         private bool ending;
+        private string error;
         private float playTime;
 
         public bool Playback()
@@ -33,13 +34,14 @@ namespace Crosstales.Radio
             return playing;
         }
 
-        // No Url: ErrorInfo (also while playing, which is how a failing stream shows up here).
+        // No Url: ErrorInfo on the next Update, as a stream reports its error after Play returns
+        // (also while playing, which is how a failing stream shows up here).
         // Otherwise playback starts: PlaybackStart, buffer full, AudioStart.
         public void Play()
         {
             if (Station == null || string.IsNullOrEmpty(Station.Url))
             {
-                ErrorInfoEvent?.Invoke("No Url for station '" + (Station == null ? null : Station.Name) + "'");
+                error = "No Url for station '" + (Station == null ? null : Station.Name) + "'";
                 return;
             }
             if (playing)
@@ -54,9 +56,10 @@ namespace Crosstales.Radio
         }
 
         // Playback stops at once; its end events (AudioEnd, PlaybackEnd) come on the next Update,
-        // as a stream winds down after the call.
+        // as a stream winds down after the call. An error not yet reported is dropped with it.
         public void Stop()
         {
+            error = null;
             if (playing)
             {
                 playing = false;
@@ -72,6 +75,12 @@ namespace Crosstales.Radio
                 AudioPlayTimeEvent?.Invoke(playTime);
             }
             EndPlayback();
+            if (error != null)
+            {
+                string info = error;
+                error = null;
+                ErrorInfoEvent?.Invoke(info);
+            }
         }
 
         private void EndPlayback()

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the game engine's math types (not the engine): vectors, quaternions, colours and
  * the helpers the scripts in src/ call. Quaternions are real ones: Euler angles in degrees are
- * applied z, then x, then y.
+ * applied z, then x, then y. Rotations are unit quaternions: Inverse is the conjugate.
  */
 using System;
 using N = System.Numerics;
@@ -118,7 +118,7 @@ namespace UnityEngine
 			set { this = Euler(value); }
 		}
 
-		public static Quaternion Inverse(Quaternion q) { return From(N.Quaternion.Inverse(q.Q())); }
+		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return From(N.Quaternion.Lerp(a.Q(), b.Q(), Mathf.Clamp01(t))); }
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return From(N.Quaternion.Slerp(a.Q(), b.Q(), Mathf.Clamp01(t))); }
 		public static float Angle(Quaternion a, Quaternion b)
@@ -139,7 +139,11 @@ namespace UnityEngine
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) { return From(a.Q() * b.Q()); }
-		public static Vector3 operator *(Quaternion q, Vector3 v) { return Vector3.From(N.Vector3.Transform(v.V(), q.Q())); }
+		public static Vector3 operator *(Quaternion q, Vector3 v)
+		{
+			Vector3 u = new Vector3(q.x, q.y, q.z), t = Vector3.Cross(u, v) * 2f;
+			return v + t * q.w + Vector3.Cross(u, t);
+		}
 		public static bool operator ==(Quaternion a, Quaternion b) { return Math.Abs(N.Quaternion.Dot(a.Q(), b.Q())) > 0.999999f; }
 		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Quaternion q && this == q; }

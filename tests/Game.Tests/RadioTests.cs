@@ -25,8 +25,9 @@ public class RadioTests : SceneTest
 		return gui;
 	}
 
-	// A stream failing while it plays (the stand-in reports a missing Url on Play as the error).
-	void Fail(GUIPlayRadio gui) { radio.Station.Url = null; gui.Play(); radio.Station.Url = "u"; }
+	// A stream failing while it plays (the stand-in reports a missing Url on Play as the error, on
+	// its next Update).
+	void Fail(GUIPlayRadio gui) { radio.Station.Url = null; gui.Play(); radio.Station.Url = "u"; Frames(); }
 
 	[Fact]
 	public void H11_OneRadioStation()
@@ -51,7 +52,7 @@ public class RadioTests : SceneTest
 	{
 		var gui = OneStation(started ? "u" : null);
 		if (started) { gui.Play(); Frames(); Fail(gui); }
-		else { gui.Play(); radio.Station.Url = "u"; }
+		else { gui.Play(); radio.Station.Url = "u"; Frames(); }
 		Assert.True(play.activeSelf); Assert.Equal("stopped", elapsed.text);
 		Run(0.3f);
 		Assert.Equal(started, radio.Playback());
@@ -134,6 +135,19 @@ public class RadioTests : SceneTest
 	}
 
 	[Fact]
+	public void RandomRadio_StationWithoutUrlFirstIsReplaced()
+	{
+		var gui = RandomScene();
+		var bad = Add<RadioPlayer>("Bad");
+		bad.Station = new RadioStation { Name = "Dead" };
+		gui.Manager.Players = new[] { bad, radio };
+		gui.Play();
+		Assert.Equal("Dead", station.text);
+		Run(1f);
+		Assert.True(radio.Playback()); Assert.Equal("Jazz", station.text);
+	}
+
+	[Fact]
 	public void RandomRadio_OfflineDoesNothing()
 	{
 		var gui = RandomScene(false);
@@ -150,7 +164,7 @@ public class RadioTests : SceneTest
 	{
 		var gui = RandomScene();
 		gui.Play(); radio.Stop(); Frames();
-		radio.Station.Url = null; gui.Play(); radio.Station.Url = "u";
+		radio.Station.Url = null; gui.Play(); radio.Station.Url = "u"; Frames();
 		if (disable) gui.enabled = false;
 		Run(0.2f);
 		Assert.Equal(!disable, radio.Playback());
@@ -181,6 +195,7 @@ public class RadioTests : SceneTest
 
 	AudioVisualizer bars;
 	SpectrumVisualizer spectrum;
+	Vector3 turn;
 
 	void Spectrum(params float[] s)
 	{
@@ -190,7 +205,7 @@ public class RadioTests : SceneTest
 		var prefab = Obj("Bar");
 		prefab.AddComponent<MeshRenderer>();
 		bars = Obj("Bars").AddComponent<LineRenderer>().gameObject.AddComponent<AudioVisualizer>();
-		bars.Analyzer = fft; bars.VisualPrefab = prefab;
+		bars.Analyzer = fft; bars.VisualPrefab = prefab; bars.EndRotation = turn;
 		spectrum = Add<SpectrumVisualizer>();
 		spectrum.Analyzer = fft; spectrum.VisualPrefab = prefab;
 		Frames();
@@ -225,6 +240,16 @@ public class RadioTests : SceneTest
 		EngineHost.SetSpectrum(new[] { 0.2f });
 		Frames();
 		Assert.Equal(50f, Bar(0), 3);
+	}
+
+	[Fact]
+	public void Spectrum_TurnedRowHoldsBarsWhileSamplesHold()
+	{
+		turn = new Vector3(0, 90, 0);
+		Spectrum(0.1f, 0.2f, 0.3f, 0.4f);
+		float[] heights = { Bar(0), Bar(1), Bar(2), Bar(3) };
+		Frames(3);
+		for (int i = 0; i < 4; i++) Assert.Equal(heights[i], Bar(i), 3);
 	}
 
 	[Fact]
