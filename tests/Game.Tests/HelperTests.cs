@@ -256,8 +256,6 @@ public class HelperTests : SceneTest
 	[Fact]
 	public void H10_Analytics()
 	{
-		Add<FirebaseInitial>();
-		Frames();
 		CustomAnalytics.eventMessage("start Level 3");
 		Assert.Equal(new[] { "start_Level_3" }, Firebase.Analytics.FirebaseAnalytics.LoggedEvents);
 	}

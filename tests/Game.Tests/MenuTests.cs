@@ -156,10 +156,11 @@ public class MenuTests : SceneTest
 		Assert.True(p.locks[1].activeSelf);
 		Assert.Equal("BUY", Label(2));
 		Assert.Equal(0, PlayerPrefs.GetInt("1"));
+		PlayerPrefs.SetInt("Cash", 250);
 		p.BuyColor(0);
 		p.BuyColor(0);
-		Assert.Equal(50, PlayerPrefs.GetInt("Cash"));
-		Assert.Equal("50", p.cashText.text);
+		Assert.Equal(150, PlayerPrefs.GetInt("Cash"));
+		Assert.Equal("150", p.cashText.text);
 	}
 
 	[Fact]

@@ -30,7 +30,7 @@ public class Mission2Tests : SceneTest
 		EngineHost.SetBuildIndex(14);
 		var z = Scene<StoneCrushPoint1>();
 		var c = Scene<StoneCrusher>(); c.gameObject.AddComponent<AudioSource>();
-		Rot(z.ExcuvatorStoneControlsTempPosition, 0, 30);
+		Rot(z.ExcuvatorStoneControlsTempPosition, 0, 30); z.GearButton2.SetActive(false);
 		Frames();
 		Assert.False(c.StoneDropPoint2.activeSelf);
 		Enter(z, "ExcuvatorTag");
@@ -98,6 +98,7 @@ public class Mission2Tests : SceneTest
 		var p = Scene<PickController>(); var d = Scene<DropController>();
 		var u = Scene<TruckUnloader>(); var lid = Scene<LidRotationManager>(); var dump = Scene<DumperRotationManager>();
 		Rot(p.ExacuvatorContainerPick, 0, 45);
+		p.ExacuvatorControls.SetActive(false); p.DestinationTrailer.SetActive(false); p.MainCam.enabled = false; d.DumbinChild.SetActive(false);
 		Frames();
 		Assert.False(p.ContainerPickBtn.activeSelf || d.ContainerPickBtn.activeSelf);
 		Rot(p.Part1, -8); Rot(p.Part2, -20); Frames();
@@ -132,7 +133,7 @@ public class Mission2Tests : SceneTest
 		var z = Scene<ControlChnageExcuvatorCarToTreePick>(); var z2 = Scene<ControlChnageExcuvatorCarToTreePick2>();
 		var tp = Scene<TreePick>(); var d1 = Scene<TreeDropCollider>(); var d2 = Scene<TreeDropCollider2>(); var l9 = Scene<Level9ObjectsCheck>();
 		tp.TreeDropColloder = d1.gameObject; tp.DropColiderScript = d1; tp.TreeDrop2Collider = d2.gameObject;
-		d1.TreePickCollider2 = z2.gameObject; z2.gameObject.SetActive(false); d2.gameObject.SetActive(false);
+		d1.TreePickCollider2 = z2.gameObject; z2.gameObject.SetActive(false); d2.gameObject.SetActive(false); z.ArrowDrop.SetActive(false);
 		z2.ExcuvatorPickControls = tp.ExcuvatorPickControls = z.ExcuvatorPickControls; tp.ExcuvatorCarControls = z.ExcuvatorCarControls;
 		var par = Obj("par"); d1.TreeDrop.transform.SetParent(par.transform); par.transform.position = Vector3.one;
 		Frames();
@@ -173,7 +174,7 @@ public class Mission2Tests : SceneTest
 	{
 		var r = Scene<RescueFamily>(); var pc = Scene<PickingController>(); var cc = Scene<CameraChanger>();
 		pc.gameObject.SetActive(false); r.CaterPillarPos.AddComponent<Rigidbody>(); pc.CaterPillar = r.CaterPillarPos;
-		Rot(r.CaterPillarTempPos, 0, 90);
+		Rot(r.CaterPillarTempPos, 0, 90); r.AnimationCam.SetActive(false); pc.LevelClearCollider.SetActive(false);
 		r.BoyScript = Scene<FamilyAnim>(); r.FemaleScript = Scene<FamilyAnim>();
 		foreach (var f in new[] { r.BoyScript, r.FemaleScript }) { f.speed = 2; f.Target1.position = new Vector3(3, 0, 0); f.PickingControllerObj = pc.gameObject; }
 		pc.BoyAnim = r.BoyScript.gameObject; pc.FemaleAnim = r.FemaleScript.gameObject; pc.RccCamera = r.RccCamera; pc.AnimationCam = r.AnimationCam;
@@ -201,7 +202,7 @@ public class Mission2Tests : SceneTest
 	{
 		var t = Scene<TraileChainScript>();
 		t.VehicleFixedValue = 90; Rot(t.ChainVehicle, 0, yaw); t.ChainVehicle.transform.position = new Vector3(5, 0, 2);
-		t.RccCarMainCamera.transform.SetParent(t.ChainVehicle.transform); t.cARcAMsCRIPT.enabled = false;
+		t.RccCarMainCamera.transform.SetParent(t.ChainVehicle.transform); t.cARcAMsCRIPT.enabled = false; t.TrailerVehicle.SetActive(false);
 		Frames();
 		return t;
 	}
