@@ -257,7 +257,7 @@ public class BladeStonePick : MonoBehaviour
         {
             FillFuel.size = 0.8f;
         }
-        else if (counter <= 20)
+        else if (counter < 20)
         {
             FillFuel.size = 0.9f;
         }

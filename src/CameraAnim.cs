@@ -22,7 +22,7 @@ public class CameraAnim : MonoBehaviour {
 			_me.rotation=Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9);
 			_me.eulerAngles=new Vector3(0,_me.eulerAngles.y,0);
 		}
-		if(transform.position==Target1.position)
+		if(Target1!=null && transform.position==Target1.position)
 		{
 			counter=2; 
 		}

@@ -3,11 +3,13 @@
  * colour or with wantedColor. It runs once at start and can be called again.
  */
 using UnityEngine;
+using System.Collections.Generic;
 
 public class ColorChanger : MonoBehaviour {
     public Material[] paintMat;
     public bool randomcolor = true;
     public Color wantedColor = Color.red;
+    HashSet<MeshRenderer> painted = new HashSet<MeshRenderer>();
     public void Change() {
         if (randomcolor) {
             // Only RGB are randomised, so wantedColor's alpha is kept.
@@ -24,9 +26,11 @@ public class ColorChanger : MonoBehaviour {
             for (int i = 0; i < paintMat.Length; i++) {
                 if (paintMat[i] != null) {
                     // The match is against sharedMaterial, but the colour goes to material, which
-                    // gives each renderer its own copy and leaves the paint asset unchanged.
-                    if (c.sharedMaterial == paintMat[i]) {
+                    // gives each renderer its own copy and leaves the paint asset unchanged. Painted
+                    // renderers are remembered, as their own copy no longer matches the paint list.
+                    if (c.sharedMaterial == paintMat[i] || painted.Contains(c)) {
                         c.material.color = wantedColor;
+                        painted.Add(c);
                     }
                 }
             }

@@ -66,7 +66,7 @@ public class DropController : MonoBehaviour
                 }
             }
 
-            if (Conditionbool1 && Conditionbool3)
+            if (Conditionbool1 && Conditionbool2 && Conditionbool3)
             {
                 isRotated = true;
                 ContainerPickBtn.SetActive(true);

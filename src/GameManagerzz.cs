@@ -571,7 +571,6 @@ public class GameManagerzz : MonoBehaviour
                 PlayerPrefs.SetInt("LvlCompleteAdCallDB", 1);
                 SteeringDisable = true;
                 LevelClearAD = false;
-                LevelClear = false;
             if (SceneManager.GetActiveScene().buildIndex == 4)
             {
                 Invoke("DelayMissionComplete", 0f);
@@ -629,17 +628,17 @@ public class GameManagerzz : MonoBehaviour
                 rectangleBannerAd_aa_Script.ShowBanner();
                 SteeringDisable = true;
                 GameoverAd = false;
+                Invoke("DelayPaused", 6.5f);
+
+                int currentlevel = SceneManager.GetActiveScene().buildIndex - 1;
+                string levelfailedEventStr = "level_failed" + currentlevel;
+                Dictionary<string, object> failParams = new Dictionary<string, object>() { { "level_num", currentlevel } };
+                Analytics.CustomEvent(levelfailedEventStr, failParams);
+                Analytics.CustomEvent("LevelFailedScreen");
+                CustomAnalytics.eventMessage("Fail_Level_" + currentlevel);
             }
 
             MobileControlCounter = 0;
-            Invoke("DelayPaused", 6.5f);
-
-            int currentlevel = SceneManager.GetActiveScene().buildIndex - 1;
-            string levelfailedEventStr = "level_failed" + currentlevel;
-            Dictionary<string, object> failParams = new Dictionary<string, object>() { { "level_num", currentlevel } };
-            Analytics.CustomEvent(levelfailedEventStr, failParams);
-            Analytics.CustomEvent("LevelFailedScreen");
-            CustomAnalytics.eventMessage("Fail_Level_" + currentlevel);
 
 
         }
@@ -668,7 +667,7 @@ public class GameManagerzz : MonoBehaviour
         {
             if (Once == 0)
             {
-                if (!LevelCompleteDialogue_English.activeInHierarchy)
+                if (!LevelCompleteDialogue_English.activeInHierarchy && !LevelFailDialogue_English.activeInHierarchy)
                 {
                     RewardAdTimeDialogue.SetActive(true);
                 }

@@ -48,11 +48,11 @@ public class MyGameManager : MonoBehaviour
         {
             QualitySettings.SetQualityLevel(0);
         }
-        else if (SystemInfo.systemMemorySize > 1100 && SystemInfo.systemMemorySize < 2200)
+        else if (SystemInfo.systemMemorySize >= 1100 && SystemInfo.systemMemorySize < 2200)
         {
             QualitySettings.SetQualityLevel(0);
         }
-        else if (SystemInfo.systemMemorySize > 2200 && SystemInfo.systemMemorySize < 3300)
+        else if (SystemInfo.systemMemorySize >= 2200 && SystemInfo.systemMemorySize < 3300)
         {
             QualitySettings.SetQualityLevel(1);
         }

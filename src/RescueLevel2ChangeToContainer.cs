@@ -1,9 +1,9 @@
 /*
  * Trigger zone for switching from the excavator back to the container truck. Entering with the
  * excavator container hides the return arrow in every scene, but shows the switch button only in
- * the scene with build index 3. The click activates the drivable truck and parks the excavator on
- * its temp object. It then shows the trailer's sand bin, the destination and the message, and
- * destroys the zone after half a second.
+ * the scene with build index 3. The click activates the drivable truck where the parked truck
+ * stood and parks the excavator on its temp object. It then shows the trailer's sand bin, the
+ * destination and the message, and destroys the zone after half a second.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -62,6 +62,8 @@ public class RescueLevel2ChangeToContainer : MonoBehaviour {
        
         TruckTemp.SetActive(false);
         TruckControl.SetActive(true);
+        TruckControl.transform.position = TruckTemp.transform.position;
+        TruckControl.transform.rotation = TruckTemp.transform.rotation;
         TruckControlPos.SetActive(false);
         // Uses the same camera sequence as the other vehicle switches: unparent, enable the RCC
         // camera, reset the counter. This needs one active RCCCamManager in the scene.

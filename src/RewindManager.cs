@@ -188,6 +188,16 @@ public class RewindManager : MonoBehaviour
 				}
 			}
 		}
+		if (MyRewindBool != null)
+		{
+			for (int i = 0; i < MyRewindBool.Length; i++)
+			{
+				for (int j = 0; j < MyBoolRewData[i].ThisBool.Length; j++)
+				{
+					MyBoolRewData[i].ThisBool[j] = MyBoolRewData[i].ThisBool[_rewPoint];
+				}
+			}
+		}
 
 		LastRecRewPoint = RewindDuration * AccuracyFactor - 1;
 

@@ -101,8 +101,8 @@ public class SandDropScript : MonoBehaviour
                 {
                     SandDropObject.transform.Rotate(Vector3.right * Time.deltaTime * speed);
                 }
-                // This is scheduled again on every frame at the target. SandStaticBool makes
-                // ControlsTrue's swap, camera and control lines run once.
+                // This is scheduled again on every frame at the target until ControlsTrue clears
+                // fillsandonGround. SandStaticBool makes its swap, camera and control lines run once.
                 Invoke("ControlsTrue", 7.5f);
 
             }
@@ -200,6 +200,7 @@ public class SandDropScript : MonoBehaviour
             CarCamera.enabled = true;
             AnimationCamera.enabled = false;
             SandDropCollider.SetActive(false);
+            fillsandonGround = false;
         }
 
     }

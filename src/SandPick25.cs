@@ -377,7 +377,7 @@ public class SandPick25 : MonoBehaviour
 
          this.SandPickCollider4.SetActive(false);
 
-         this.SandDropPoint3AreaCollider3.SetActive(false);
+         this.SandDropPoint4AreaCollider4.SetActive(false);
 
          ButtonCheckObject.SetActive(false);
 

@@ -2,9 +2,9 @@
  * Runs a rotating crusher. While the button is held, ONBool is true; while an object tagged stone
  * is in the trigger, BreakBool is true. When both stay true for five seconds, the current stone is
  * replaced by its broken prefab. The active scene's build index decides which stone breaks: in
- * index 29 the number of presses picks it, elsewhere the Instan_Bool flags do. After a break the
- * script either enables the next stone's collider 0.5 s later or sets GameManagerzz.LevelClear a
- * few seconds later.
+ * index 29 the number of presses not released before a break picks it, elsewhere the Instan_Bool
+ * flags do. After a break the script either enables the next stone's collider 0.5 s later or sets
+ * GameManagerzz.LevelClear a few seconds later.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -76,7 +76,8 @@ public class StoneCrusher : MonoBehaviour
 	private bool Instan_Bool3;
 
 	/// <summary>
-	/// Number of crusher presses so far. In scene 29 it picks stone 1, 2 or 3.
+	/// Number of crusher presses so far, less those released before a break. In scene 29 it picks
+	/// stone 1, 2 or 3.
 	/// </summary>
 	private int instanBoolCounter;
 
@@ -192,8 +193,7 @@ public class StoneCrusher : MonoBehaviour
 				else if (SceneManager.GetActiveScene().buildIndex == 29)
 				{
 					// Here the stone is chosen by how many presses have happened, not by the
-					// flags. A break completed during the second press destroys stone 2, even if
-					// the first press ended early.
+					// flags. A press released before its break is not counted.
 					if (instanBoolCounter == 1)
 					{
 						Object.Destroy(BreakableStone1.gameObject);
@@ -281,12 +281,17 @@ public class StoneCrusher : MonoBehaviour
 		{
 			Instan_Bool2 = true;
 		}
-		// Counted on every press, including presses released before a break.
+		// Counted on every press; UpBtnClick takes back a press released before a break.
 		instanBoolCounter++;
 	}
 
 	public void UpBtnClick()
 	{
+		// A break clears ONBool, so it is still set only when no stone broke during this press.
+		if (ONBool)
+		{
+			instanBoolCounter--;
+		}
 		ONBool = false;
 	}
 

@@ -59,7 +59,7 @@ public class TraileChainScript : MonoBehaviour
 	{
 		// Example: a yaw of 90 gives a window of 70 to 110, so VehicleFixedValue 100 passes and
 		// 120 does not.
-		if (other.tag == "PlayerTruck" && val1 < VehicleFixedValue && val2 > VehicleFixedValue)
+		if (other.tag == "PlayerTruck" && Mathf.DeltaAngle(val1, VehicleFixedValue) > 0f && Mathf.DeltaAngle(val2, VehicleFixedValue) < 0f)
 		{
 			ChainTrailerBtn.SetActive(true);
 		}

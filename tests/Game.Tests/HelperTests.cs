@@ -123,8 +123,10 @@ public class HelperTests : SceneTest
 	{
 		var cam = Add<CameraAnim>(); cam.Target1 = Obj("target").transform;
 		cam.Target1.position = new Vector3(10, 5, 0);
+		var idle = Add<CameraAnim>(); // no target: it stays as it is
 		Run(2f);
 		Assert.Equal(90f, cam.transform.eulerAngles.y, 1); Assert.Equal(0f, cam.transform.eulerAngles.x, 3);
+		Assert.Equal(0f, idle.transform.eulerAngles.y);
 
 		var main = FarZone(out var zone);
 		Enter(zone, "PlayerTruck");
@@ -177,6 +179,9 @@ public class HelperTests : SceneTest
 		Assert.Equal(Color.white, paint.color);
 		Assert.Equal(random.wantedColor, randomBody.GetComponent<Renderer>().material.color);
 		Assert.NotEqual(Color.red, random.wantedColor);
+		chosen.wantedColor = Color.green; chosen.Change();
+		Assert.Equal(Color.green, body.GetComponent<Renderer>().material.color);
+		Assert.Equal(Color.white, glass.GetComponent<Renderer>().material.color);
 	}
 
 	[Fact]

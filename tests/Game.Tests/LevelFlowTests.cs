@@ -36,10 +36,11 @@ public class LevelFlowTests : SceneTest
 		for (int i = 1; i <= 3; i++) Add<Image>("Star" + i, gm.LevelCompleteDialogue_English).enabled = false;
 	}
 
-	void Rewind()
+	void Rewind(int bools = 0)
 	{
 		var rm = Add<RewindManager>();
 		rm.EnabledThis = true;
+		rm.MyRewindBoolLength = bools;
 		rm.RewUnits = new List<GameObject>();
 		drop = Add<VehicleDrop>("Truck");
 		drop.gameObject.AddComponent<RewindUnit>();
@@ -80,13 +81,14 @@ public class LevelFlowTests : SceneTest
 		Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevel11"));
 		Run(2, 0.5f);
 		Assert.False(gm.LevelCompleteDialogue_English.activeSelf);
-		Frames(1, 0.5f); // 2.5 s after the clear: 137 s left of 150
+		Frames(1, 0.5f); // 2.5 s after the clear: the timer stopped at the clear, 140 s left of 150
 		Assert.True(gm.LevelCompleteDialogue_English.activeSelf && !gm.BustedText.activeSelf && rect.BannerShown);
-		Assert.Equal(":227", GameObject.Find("RealReward").GetComponent<Text>().text);
+		Assert.Equal("140", gm.TimeShow.text);
+		Assert.Equal(":230", GameObject.Find("RealReward").GetComponent<Text>().text);
 		Assert.Equal(":60", GameObject.Find("BonusReward").GetComponent<Text>().text);
-		Assert.Equal(":287", GameObject.Find("TotalReward").GetComponent<Text>().text);
+		Assert.Equal(":290", GameObject.Find("TotalReward").GetComponent<Text>().text);
 		Assert.Equal(3, Stars());
-		Assert.Equal(287, PlayerPrefs.GetInt("Cash"));
+		Assert.Equal(290, PlayerPrefs.GetInt("Cash"));
 		Assert.Equal(1, Time.timeScale);
 		Run(3, 0.5f);
 		Assert.Equal(0, Time.timeScale);
@@ -123,7 +125,7 @@ public class LevelFlowTests : SceneTest
 		Frames(2);
 		Assert.True(Failed() && rect.BannerShown);
 		Assert.False(gm.Gas.activeSelf || gm.steering.activeSelf || gm.PauseBtn.activeSelf);
-		Assert.Contains("Fail_Level_4", FirebaseAnalytics.LoggedEvents);
+		Assert.Single(FirebaseAnalytics.LoggedEvents, "Fail_Level_4");
 	}
 
 	[Fact]
@@ -139,6 +141,7 @@ public class LevelFlowTests : SceneTest
 		gm.Yes_Click();
 		Frames(3);
 		Assert.True(Failed());
+		Assert.False(gm.RewardAdTimeDialogue.activeSelf);
 		Assert.Equal("0", gm.TimeShow.text);
 	}
 
@@ -196,6 +199,26 @@ public class LevelFlowTests : SceneTest
 		Assert.False(Failed());
 	}
 
+	// A rewind stopped early flattens the recorded bools too, so the next rewind restores no value
+	// from before the first one.
+	[Fact]
+	public void RewindStoppedEarly_NextRewindKeepsNoStaleBool()
+	{
+		Level(5, 1000);
+		Rewind(1);
+		Drive(10);
+		RewindManager.MyRewindBool[0] = true;
+		Drive(1);
+		RewindManager.MyRewindBool[0] = false;
+		Enter(drop, "DropCollider"); Frames(1);
+		gm.RewindBtnClick(); Run(1.6f);
+		gm.RewindBtnClick(); Frames(1);
+		Enter(drop, "DropCollider"); Frames(1);
+		gm.RewindBtnClick(); Frames(1);
+		Assert.True(RewindManager.RewindStarted);
+		Assert.False(RewindManager.MyRewindBool[0]);
+	}
+
 	[Fact]
 	public void L8_RateUs()
 	{
@@ -237,7 +260,7 @@ public class LevelFlowTests : SceneTest
 	public void StarThresholds(float elapsed, int stars)
 	{
 		Level(4, 150);
-		Run(elapsed - 0.5f, 0.5f);
+		Run(elapsed, 0.5f);
 		GameManagerzz.LevelClear = true;
 		Frames(1, 0.5f);
 		Assert.True(gm.LevelCompleteDialogue_English.activeSelf);

@@ -74,6 +74,7 @@ public class Mission2Tests : SceneTest
 		Frames();
 		Assert.Equal(index == 29, c.StoneDropPoint2.activeSelf);
 		void Drill() { Enter(c, "stone"); c.DownBtnClick(); Run(5.1f); }
+		Enter(c, "stone"); c.DownBtnClick(); Run(2f); c.UpBtnClick(); // released early: no press counted
 		Drill();
 		Assert.True(c.BreakableStone1 == null && c.BreakableStone2 != null && Cloned("BreakableStone1_Prefab"));
 		Assert.Equal(1, GameManagerzz.MobileControlCounter);
@@ -109,7 +110,7 @@ public class Mission2Tests : SceneTest
 		Assert.Equal(1, GameManagerzz.MobileControlCounter);
 		Assert.Equal(1, PlayerPrefs.GetInt("oncetruehand"));
 
-		Rot(d.Part1, -30); Rot(d.Part3, 50); Frames();
+		Rot(d.Part1, -30); Rot(d.Part2, -15); Rot(d.Part3, 50); Frames();
 		Assert.True(d.ContainerPickBtn.activeSelf && DropController.isRotated);
 		Assert.False(GameManagerzz.LevelClear);
 		d.ContainerDropBtnClick();

@@ -158,6 +158,7 @@ public class MissionTests : SceneTest
 		var pick = Wire<RescueLevel2DestinationChangetoConatinerPick>();
 		var drop = Wire<RescueLevel2DestinationConatinerDroper>();
 		var back = Wire<RescueLevel2ChangeToContainer>();
+		back.TruckTemp = p.TruckTemp; back.TruckControl = p.TruckControl;
 		p.TruckTempPos.transform.position = P1; p.ExacuvatorTemp.transform.position = P2; back.ExacuvatorControl.transform.position = P3;
 		Frames();
 		cams.cameraChangeCount = 3;
@@ -174,7 +175,7 @@ public class MissionTests : SceneTest
 		Assert.True(On(back.ExcavatorChangeBtn) && !On(back.exvatrreturnArow));
 		back.SwitchtoContainerTruckBtnClick();
 		Assert.True(On(back.TruckControl) && !On(back.TruckTemp) && On(back.ExacuvatorTemp) && !On(back.ExacuvatorControl) && On(back.TrailerChildSandBin) && On(back.DestinationTrailer));
-		Assert.Equal(P3, back.ExacuvatorTemp.transform.position);
+		Assert.Equal(P3, back.ExacuvatorTemp.transform.position); Assert.Equal(P1, back.TruckControl.transform.position);
 		Run(0.6f); Assert.True(p == null && pick == null && drop == null && back == null);
 	}
 
@@ -280,6 +281,8 @@ public class MissionTests : SceneTest
 		Assert.True(Quaternion.Angle(s.SandDropObject.transform.rotation, Quaternion.identity) < 5);
 		Assert.Equal(!park, GameManagerzz.LevelClear);
 		Assert.Equal(park, On(s.LevelClearCollider) && On(s.ParkMsg) && !s.TruckTrailer.GetComponent<Rigidbody>().isKinematic);
+		Run(8f);
+		Assert.False(s.IsInvoking("ControlsTrue"));
 	}
 
 	// The driving controls come back once after the dump; at index 28 the level clears and they stay hidden.

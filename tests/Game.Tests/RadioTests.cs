@@ -147,6 +147,19 @@ public class RadioTests : SceneTest
 		Assert.True(radio.Playback()); Assert.Equal("Jazz", station.text);
 	}
 
+	// Next while the one station plays: it stays subscribed once, so its failure is handled once.
+	[Fact]
+	public void RandomRadio_NextKeepsOneSubscription()
+	{
+		var gui = RandomScene();
+		gui.Play(); Frames(); gui.Play();
+		var log = new System.IO.StringWriter(); var console = System.Console.Out;
+		System.Console.SetOut(log);
+		radio.Station.Url = null; radio.Play(); radio.Station.Url = "u"; Frames();
+		System.Console.SetOut(console);
+		Assert.Single(log.ToString().Split('\n'), line => line.Contains("Error occoured"));
+	}
+
 	[Fact]
 	public void RandomRadio_OfflineDoesNothing()
 	{

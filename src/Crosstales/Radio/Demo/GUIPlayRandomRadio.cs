@@ -1,9 +1,10 @@
 /*
  * Plays a random station from a RadioManager and keeps the UI and audio effects in step with
- * whichever RadioPlayer is current. Play asks the manager for a player, points the shared
- * GUIAudioFilter at that player's components, reapplies its stored settings, then subscribes to
- * the player's events. Stop stops all stations, restores the idle UI and unsubscribes. Errors
- * schedule another Play, so a failing station is replaced by a new random one.
+ * whichever RadioPlayer is current. Play unsubscribes from the previous player, asks the manager
+ * for a player, points the shared GUIAudioFilter at that player's components, reapplies its stored
+ * settings, then subscribes to the player's events. Stop stops all stations, restores the idle UI
+ * and unsubscribes. Errors schedule another Play, so a failing station is replaced by a new
+ * random one.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -84,9 +85,15 @@ namespace Crosstales.Radio.Demo
         {
             if (Application.internetReachability != NetworkReachability.NotReachable)
             {
+                // The previous player's events are dropped before the next one is subscribed.
+                if (rp != null)
+                {
+                    rp.AudioPlayTimeEvent -= AudioPlayTime;
+                    rp.BufferingProgressEvent -= BufferingProgress;
+                    rp.ErrorInfoEvent -= ErrorInfo;
+                }
                 rp = Manager.PlayRandom(true, true);
-                // PlayRandom may return null, in which case the UI and subscriptions stay as they
-                // were.
+                // PlayRandom may return null, in which case the UI stays as it was.
                 if (rp != null)
                 {
                     if (Filter != null)
