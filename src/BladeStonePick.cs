@@ -291,7 +291,7 @@ public class BladeStonePick : MonoBehaviour
             
                 else
                 {
-                    GameObject obj  = Instantiate(StoneSetPrefab, StoneSetPosition.transform.position, StoneSetPosition.transform.rotation) as GameObject;
+                    Instantiate(StoneSetPrefab, StoneSetPosition.transform.position, StoneSetPosition.transform.rotation);
                     StoneFull.SetActive(false);
                      VeryHalf.SetActive(false);
             HalfFull.SetActive(false);

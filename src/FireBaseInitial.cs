@@ -3,14 +3,11 @@
  * status is anything but Available; the success branch does nothing.
  */
 using System;
-using System.Threading.Tasks;
 using Firebase;
 using UnityEngine;
 
 public class FirebaseInitial : MonoBehaviour
 {
-    private static Action<Task<DependencyStatus>> dh;
-
     // Start is called before the first frame update
     void Start()
     {

@@ -17,8 +17,8 @@ public class ScrollingSandTextures : MonoBehaviour
 		if (scroll)
 		{
 			// At 4 s with speed 0.25 the offset is -1.
-			float x = Time.time * (0f - horizontalScrollSpeed);
-			float y = Time.time * (0f - verticalScrollSpeed);
+			float x = Time.time * -horizontalScrollSpeed;
+			float y = Time.time * -verticalScrollSpeed;
 			GetComponent<Renderer>().material.mainTextureOffset = new Vector2(x, y);
 		}
 	}

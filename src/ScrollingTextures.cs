@@ -17,7 +17,6 @@ public class ScrollingTextures : MonoBehaviour
 
 	public void LateUpdate()
 	{
-		float num = mywheelCollider.rpm / 60f;
 		if (mywheelCollider.rpm > 20f)
 		{
 			Forward = true;
@@ -40,8 +39,8 @@ public class ScrollingTextures : MonoBehaviour
 		}
 		if (Forward)
 		{
-			float y2 = Time.time * verticalScrollSpeed;
-			GetComponent<Renderer>().material.mainTextureOffset = new Vector2(0f, y2);
+			float y = Time.time * verticalScrollSpeed;
+			GetComponent<Renderer>().material.mainTextureOffset = new Vector2(0f, y);
 		}
 	}
 

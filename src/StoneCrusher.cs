@@ -149,7 +149,7 @@ public class StoneCrusher : MonoBehaviour
 					{
 						Object.Destroy(BreakableStone1.gameObject);
 						BreakableStoneCollider.SetActive(false);
-						GameObject gameObject = Object.Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
+						Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("DropPointActive", 4.5f);
 						DrillingBtn.SetActive(false);
@@ -167,7 +167,7 @@ public class StoneCrusher : MonoBehaviour
 					{
 						Object.Destroy(BreakableStone1.gameObject);
 						BreakableStoneCollider.SetActive(false);
-						GameObject gameObject2 = Object.Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
+						Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("CrushPointManager", 0.5f);
 						DrillingBtn.SetActive(false);
@@ -181,7 +181,7 @@ public class StoneCrusher : MonoBehaviour
 					else if (Instan_Bool2)
 					{
 						Object.Destroy(BreakableStone2.gameObject);
-						GameObject gameObject3 = Object.Instantiate(BreakableStone2_Prefab, BreakableStone2_Pos.transform.position, BreakableStone2_Pos.transform.rotation);
+						Instantiate(BreakableStone2_Prefab, BreakableStone2_Pos.transform.position, BreakableStone2_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("DropPointActive", 4.5f);
 						DrillingBtn.SetActive(false);
@@ -197,7 +197,7 @@ public class StoneCrusher : MonoBehaviour
 					if (instanBoolCounter == 1)
 					{
 						Object.Destroy(BreakableStone1.gameObject);
-						GameObject gameObject4 = Object.Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
+						Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("CrushPointManager", 0.5f);
 						DrillingBtn.SetActive(false);
@@ -209,7 +209,7 @@ public class StoneCrusher : MonoBehaviour
 					else if (instanBoolCounter == 2)
 					{
 						Object.Destroy(BreakableStone2.gameObject);
-						GameObject gameObject5 = Object.Instantiate(BreakableStone2_Prefab, BreakableStone2_Pos.transform.position, BreakableStone2_Pos.transform.rotation);
+						Instantiate(BreakableStone2_Prefab, BreakableStone2_Pos.transform.position, BreakableStone2_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("CrushPointManager2", 0.5f);
 						DrillingBtn.SetActive(false);
@@ -221,7 +221,7 @@ public class StoneCrusher : MonoBehaviour
 					else if (instanBoolCounter == 3)
 					{
 						Object.Destroy(BreakableStone3.gameObject);
-						GameObject gameObject6 = Object.Instantiate(BreakableStone3_Prefab, BreakableStone3_Pos.transform.position, BreakableStone3_Pos.transform.rotation);
+						Instantiate(BreakableStone3_Prefab, BreakableStone3_Pos.transform.position, BreakableStone3_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("DropPointActive", 3.5f);
 						DrillingBtn.SetActive(false);
