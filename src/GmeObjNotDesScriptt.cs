@@ -15,8 +15,8 @@ public class GmeObjNotDesScriptt : MonoBehaviour
 			if (_instance == null)
 			{
 				// Lazy lookup for callers that run before any Awake.
-				_instance = Object.FindObjectOfType<GmeObjNotDesScriptt>();
-				Object.DontDestroyOnLoad(_instance.gameObject);
+				_instance = FindObjectOfType<GmeObjNotDesScriptt>();
+				DontDestroyOnLoad(_instance.gameObject);
 			}
 			return _instance;
 		}
@@ -27,11 +27,11 @@ public class GmeObjNotDesScriptt : MonoBehaviour
 		if (_instance == null)
 		{
 			_instance = this;
-			Object.DontDestroyOnLoad(this);
+			DontDestroyOnLoad(this);
 		}
 		else if (this != _instance)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -58,6 +58,6 @@ public class SandDropsOnHolePoint3 : MonoBehaviour
 		ExcuvatorCarControls.SetActive(false);
 		SandDropPoint1AreaCollider.SetActive(true);
 		SandDropBtn.SetActive(false);
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -14,7 +14,7 @@ public class SocialTestt : MonoBehaviour
 
 	private void Start()
 	{
-		txts = base.gameObject.GetComponentsInChildren<Text>();
+		txts = gameObject.GetComponentsInChildren<Text>();
 		Debug.Log(txts);
 	}
 

@@ -74,6 +74,6 @@ public class StoneCrushPoint1 : MonoBehaviour
 		ExcuvatorStoneControls.transform.rotation = ExcuvatorStoneControlsTempPosition.transform.rotation;
 		ExcuvatorCarControls.SetActive(false);
 		StoneCrushBtn.SetActive(false);
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -119,7 +119,7 @@ public class StoneCrusher : MonoBehaviour
 		// ONBool.
 		if (ONBool)
 		{
-			base.transform.Rotate(0f, 0f, 100f * Time.deltaTime);
+			transform.Rotate(0f, 0f, 100f * Time.deltaTime);
 			ONImage.SetActive(true);
 			OFFImage.SetActive(false);
 			Drilling_SoundEffect.SetActive(true);
@@ -147,7 +147,7 @@ public class StoneCrusher : MonoBehaviour
 				{
 					if (Instan_Bool)
 					{
-						Object.Destroy(BreakableStone1.gameObject);
+						Destroy(BreakableStone1.gameObject);
 						BreakableStoneCollider.SetActive(false);
 						Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
@@ -165,7 +165,7 @@ public class StoneCrusher : MonoBehaviour
 					// schedules LevelClear.
 					if (Instan_Bool)
 					{
-						Object.Destroy(BreakableStone1.gameObject);
+						Destroy(BreakableStone1.gameObject);
 						BreakableStoneCollider.SetActive(false);
 						Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
@@ -180,7 +180,7 @@ public class StoneCrusher : MonoBehaviour
 					}
 					else if (Instan_Bool2)
 					{
-						Object.Destroy(BreakableStone2.gameObject);
+						Destroy(BreakableStone2.gameObject);
 						Instantiate(BreakableStone2_Prefab, BreakableStone2_Pos.transform.position, BreakableStone2_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("DropPointActive", 4.5f);
@@ -196,7 +196,7 @@ public class StoneCrusher : MonoBehaviour
 					// flags. A press released before its break is not counted.
 					if (instanBoolCounter == 1)
 					{
-						Object.Destroy(BreakableStone1.gameObject);
+						Destroy(BreakableStone1.gameObject);
 						Instantiate(BreakableStone1_Prefab, BreakableStone1_Pos.transform.position, BreakableStone1_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("CrushPointManager", 0.5f);
@@ -208,7 +208,7 @@ public class StoneCrusher : MonoBehaviour
 					}
 					else if (instanBoolCounter == 2)
 					{
-						Object.Destroy(BreakableStone2.gameObject);
+						Destroy(BreakableStone2.gameObject);
 						Instantiate(BreakableStone2_Prefab, BreakableStone2_Pos.transform.position, BreakableStone2_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("CrushPointManager2", 0.5f);
@@ -220,7 +220,7 @@ public class StoneCrusher : MonoBehaviour
 					}
 					else if (instanBoolCounter == 3)
 					{
-						Object.Destroy(BreakableStone3.gameObject);
+						Destroy(BreakableStone3.gameObject);
 						Instantiate(BreakableStone3_Prefab, BreakableStone3_Pos.transform.position, BreakableStone3_Pos.transform.rotation);
 						GetComponent<AudioSource>().PlayOneShot(StoneCrushEffect);
 						Invoke("DropPointActive", 3.5f);

@@ -43,7 +43,7 @@ public class StoneDropping : MonoBehaviour
 			{
 				counter++;
 			}
-			Object.Destroy(other.gameObject);
+			Destroy(other.gameObject);
 		}
 	}
 }

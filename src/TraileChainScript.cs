@@ -51,7 +51,7 @@ public class TraileChainScript : MonoBehaviour
 			val2 = ChainVehicle.transform.eulerAngles.y;
 			val2 += 20f;
 		}
-		resultangle = Mathf.DeltaAngle(base.transform.eulerAngles.y, ChainVehicle.transform.eulerAngles.y);
+		resultangle = Mathf.DeltaAngle(transform.eulerAngles.y, ChainVehicle.transform.eulerAngles.y);
 		resultangle = Mathf.Abs(resultangle);
 	}
 
@@ -86,7 +86,7 @@ public class TraileChainScript : MonoBehaviour
 		ChainVehicle.SetActive(false);
 		ChainTrailerBtn.SetActive(false);
 		ChainBool = false;
-		Object.Destroy(base.gameObject, 0.5f);
+		Destroy(gameObject, 0.5f);
 	}
 
 	private void CamChange()

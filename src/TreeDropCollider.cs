@@ -64,6 +64,6 @@ public class TreeDropCollider : MonoBehaviour
 		// Set true here and never cleared by this script.
 		Tree2PickBool = true;
 		TreeDropBtn.SetActive(false);
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

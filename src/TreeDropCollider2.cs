@@ -62,6 +62,6 @@ public class TreeDropCollider2 : MonoBehaviour
 		TreeDropBtn.SetActive(false);
 		ArrowPick.SetActive(false);
 		ArrowDrop.SetActive(false);
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

@@ -11,6 +11,6 @@ public class TruckRotation : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Rotate(0f, -20f * Time.deltaTime, 0f);
+		transform.Rotate(0f, -20f * Time.deltaTime, 0f);
 	}
 }

@@ -22,10 +22,10 @@ public class TruckSelWheelCollider : MonoBehaviour
 	{
 		// rpm / 60 * 360 gives degrees per second. At 60 rpm the wheel turns 360 degrees each
 		// second.
-		base.transform.Rotate(mywheelCollider.rpm / 60f * 360f * Time.deltaTime, 0f, 0f);
-		Vector3 localEulerAngles = base.transform.localEulerAngles;
-		localEulerAngles.y = mywheelCollider.steerAngle - base.transform.localEulerAngles.z;
-		base.transform.localEulerAngles = localEulerAngles;
+		transform.Rotate(mywheelCollider.rpm / 60f * 360f * Time.deltaTime, 0f, 0f);
+		Vector3 localEulerAngles = transform.localEulerAngles;
+		localEulerAngles.y = mywheelCollider.steerAngle - transform.localEulerAngles.z;
+		transform.localEulerAngles = localEulerAngles;
 	}
 
 	private void wheelPosition()
@@ -42,6 +42,6 @@ public class TruckSelWheelCollider : MonoBehaviour
 			// collider.
 			position = mywheelCollider.transform.position - mywheelCollider.transform.up * mywheelCollider.suspensionDistance;
 		}
-		base.transform.position = position;
+		transform.position = position;
 	}
 }
