@@ -4,7 +4,7 @@
  */
 using UnityEngine;
 
-public partial class MouseFreeFly : MonoBehaviour {
+public class MouseFreeFly : MonoBehaviour {
     float moveFactor;
     float rotFactor;
     Vector3 lookAngle;

@@ -9,7 +9,7 @@ using UnityEngine;
 namespace Crosstales.Radio.Demo
 {
    [RequireComponent(typeof(LineRenderer))]
-   public partial class AudioVisualizer : MonoBehaviour
+   public class AudioVisualizer : MonoBehaviour
    {
       public FFTAnalyzer Analyzer;
       public GameObject VisualPrefab;

@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace Crosstales.Radio.Demo
 {
-   public partial class RandomRotator : MonoBehaviour
+   public class RandomRotator : MonoBehaviour
    {
       #region Variables
 

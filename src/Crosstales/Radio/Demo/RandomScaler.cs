@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace Crosstales.Radio.Demo
 {
-   public partial class RandomScaler : MonoBehaviour
+   public class RandomScaler : MonoBehaviour
    {
       #region Variables
 

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace Crosstales.Radio.Demo
 {
-   public partial class SpectrumVisualizer : MonoBehaviour
+   public class SpectrumVisualizer : MonoBehaviour
    {
       #region Variables
 
