@@ -31,14 +31,14 @@ public class MouseFreeFly : MonoBehaviour {
         float forw_b = Input.GetAxis("Vertical") * Time.deltaTime * moveFactor * focus;
 
         // Mouse Y is negated before becoming the pitch about local x.
-        float right_l = -Input.GetAxis("Mouse Y") * Time.deltaTime * rotFactor * focus;
+        float up_down = -Input.GetAxis("Mouse Y") * Time.deltaTime * rotFactor * focus;
         float left_right = Input.GetAxis("Mouse X") * Time.deltaTime * rotFactor * focus;
 
         // The extra ×100 makes the wheel's small axis values produce a useful roll about local z.
         float wheelDelta = Input.GetAxis("Mouse ScrollWheel") * Time.deltaTime * rotFactor * 100 * focus;
 
         lookAngle.y = left_right;
-        lookAngle.x = right_l;
+        lookAngle.x = up_down;
         lookAngle.z = wheelDelta;
 
         transform.Rotate(lookAngle, Space.Self);
