@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class Level5Clear : MonoBehaviour
+{
+    public static bool LevelClear;
+	public GameObject SandDropBtn;
+    // Start is called before the first frame update
+    void Start()
+    {
+        LevelClear = false;
+		SandDropBtn.SetActive(false);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+	void OnTriggerEnter(Collider other)
+    {
+		if(other.tag == "PlayerTruckTrailer"){
+			SandDropBtn.SetActive(true);
+			}
+	}	
+	void OnTriggerExit(Collider other)
+    {
+	if(other.tag == "PlayerTruckTrailer"){
+	SandDropBtn.SetActive(false);
+		}
+	}
+	public void LevelClearBtnClick() {
+		LevelClear = true;
+		SandDropBtn.SetActive(false);
+		Destroy(gameObject);
+	}
+}
