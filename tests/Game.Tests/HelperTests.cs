@@ -23,7 +23,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H1_GuideArrows()
+	public void GuideArrows()
 	{
 		var colour = Mesh("colour").AddComponent<ColorChangeArrow>();
 		var dir = Mesh("dir").AddComponent<ArrowDirectionScrolling>();
@@ -65,7 +65,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H2_ScrollingTextures()
+	public void TexturesScrollWithTime()
 	{
 		var arrow = Mesh("arrow").AddComponent<ArrowScrollingTextures>();
 		var sand = Mesh("sand").AddComponent<ScrollingSandTextures>();
@@ -97,7 +97,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H3_SpinnersAndWheels()
+	public void SpinnersAndWheels()
 	{
 		var cube = Add<rotateCube>();
 		var truck = Add<TruckRotation>();
@@ -119,7 +119,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H4_Cameras()
+	public void Cameras()
 	{
 		var cam = Add<CameraAnim>(); cam.Target1 = Obj("target").transform;
 		cam.Target1.position = new Vector3(10, 5, 0);
@@ -147,7 +147,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H5_AnimStepper()
+	public void AnimationStepper()
 	{
 		var anim = Obj("model").AddComponent<Animation>();
 		anim.AddClip(new AnimationClip(), "dig"); anim.AddClip(new AnimationClip(), "dump");
@@ -165,7 +165,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H6_PaintColour()
+	public void PaintColour()
 	{
 		var paint = new Material { color = Color.white };
 		var chosen = Add<ColorChanger>("truck"); chosen.randomcolor = false; chosen.wantedColor = Color.blue; chosen.paintMat = new[] { null, paint };
@@ -185,7 +185,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H7_FrameRate()
+	public void FrameRate()
 	{
 		var text = Add<Text>("fps");
 		var hud = Add<HUDFPS>();
@@ -202,7 +202,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H7_FpsCounterShowsPauseWhenTimeIsScaled()
+	public void FpsCounterShowsPauseWhenTimeIsScaled()
 	{
 		Add<FpsCounter>();
 		Run(0.2f);
@@ -215,7 +215,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H8_TimedMessages()
+	public void TimedMessages()
 	{
 		var banner = Add<DestroyObject>();
 		var video = Add<DisableVideoDialogue>();
@@ -242,7 +242,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H9_OneObjectAcrossScenes()
+	public void OneObjectAcrossScenes()
 	{
 		typeof(GmeObjNotDesScriptt).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		var kept = Add<GmeObjNotDesScriptt>("sound");
@@ -259,7 +259,7 @@ public class HelperTests : SceneTest
 	}
 
 	[Fact]
-	public void H10_Analytics()
+	public void AnalyticsEvents()
 	{
 		CustomAnalytics.eventMessage("start Level 3");
 		Assert.Equal(new[] { "start_Level_3" }, Firebase.Analytics.FirebaseAnalytics.LoggedEvents);
@@ -268,7 +268,7 @@ public class HelperTests : SceneTest
 	[Theory]
 	[InlineData(3072, 250f)]
 	[InlineData(2048, 150f)]
-	public void H4_CameraFarIncreaseMemoryBands(int memory, float far)
+	public void CameraFarIncreaseMemoryBands(int memory, float far)
 	{
 		EngineHost.SetMemory(memory);
 		var main = FarZone(out var zone);

@@ -53,7 +53,7 @@ public class LevelFlowTests : SceneTest
 	bool Failed() { return gm.LevelFailDialogue_English.activeSelf; }
 
 	[Fact]
-	public void L1_LevelStartAndCountdown()
+	public void LevelStartAndCountdown()
 	{
 		Level(5, 100, 3);
 		Frames(2, 0.5f);
@@ -67,7 +67,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void L2_LevelComplete()
+	public void LevelComplete()
 	{
 		Level(11, 150);
 		var park = Add<Level10Clear>();
@@ -111,7 +111,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Theory, InlineData(false), InlineData(true)]
-	public void L3_LevelFailed(bool damage)
+	public void LevelFailed(bool damage)
 	{
 		Level(5, 10);
 		if (damage) { Frames(1); PlayerPrefs.SetInt("Damage", 1); }
@@ -129,7 +129,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void L4_RewardAdOffers()
+	public void RewardAdOffers()
 	{
 		Level(5, 10);
 		Run(10, 0.5f);
@@ -146,7 +146,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void L5_PauseAndResume()
+	public void PauseAndResume()
 	{
 		Level(5);
 		Run(2.1f);
@@ -165,7 +165,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Theory, InlineData("Next", 6), InlineData("RestartLevel", 5), InlineData("MainMenu", 1)]
-	public void L6_NextRestartMainMenu(string button, int scene)
+	public void NextRestartMainMenu(string button, int scene)
 	{
 		Level(5);
 		Frames(1);
@@ -177,7 +177,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void L7_RewindAfterDrop()
+	public void RewindAfterDrop()
 	{
 		Level(5, 1000);
 		Rewind();
@@ -220,7 +220,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void L8_RateUs()
+	public void RateUs()
 	{
 		Level(5);
 		Frames(1);
@@ -239,7 +239,7 @@ public class LevelFlowTests : SceneTest
 	}
 
 	[Fact]
-	public void L9_AppMinimisedAndBack()
+	public void AppMinimisedAndBack()
 	{
 		Level(5);
 		Frames(1);

@@ -21,7 +21,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M1_LevelLocks()
+	public void LevelLocks()
 	{
 		PlayerPrefs.SetInt("UnlockedLevel2", 1);
 		PlayerPrefs.SetInt("UnlockedLevel18", 1);
@@ -34,7 +34,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M1_UnlockAllLevelUnlocksEveryLock()
+	public void UnlockAllLevelUnlocksEveryLock()
 	{
 		PlayerPrefs.SetInt("UnlockAllLevel", 1);
 		var u = Locks();
@@ -53,7 +53,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M2_StorePurchasedState()
+	public void StorePurchasedState()
 	{
 		var s = Store();
 		Frames(2);
@@ -67,7 +67,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M2_StoreUnpaidUntilEveryFlagOfAPurchaseIsSet()
+	public void StoreUnpaidUntilEveryFlagOfAPurchaseIsSet()
 	{
 		var s = Store();
 		PlayerPrefs.SetInt("UnlockAllLevel", 1);
@@ -87,7 +87,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M3_CashShown()
+	public void CashShown()
 	{
 		PlayerPrefs.SetInt("Cash", 750);
 		var c = Add<CoinsManager>();
@@ -130,7 +130,7 @@ public class MenuTests : SceneTest
 	static string Label(int n) { return B(n).transform.Find("Label").GetComponent<Text>().text; }
 
 	[Fact]
-	public void M4_PaintShop()
+	public void PaintShop()
 	{
 		var p = Paint(250);
 		Assert.True(p.colorSel.activeSelf);
@@ -148,7 +148,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M4_BuyWithTooLittleCashOrTwiceChangesNothing()
+	public void BuyWithTooLittleCashOrTwiceChangesNothing()
 	{
 		var p = Paint(150);
 		p.BuyColor(1);
@@ -164,7 +164,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M4_LockedColourShowsNotEnoughCash()
+	public void LockedColourShowsNotEnoughCash()
 	{
 		var p = Paint(0);
 		p.PickColorOnClick(B(3));
@@ -174,7 +174,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M4_BoughtColoursStayUnlockedOnNextStart()
+	public void BoughtColoursStayUnlockedOnNextStart()
 	{
 		var first = Paint(1000);
 		first.BuyColor(0);
@@ -200,7 +200,7 @@ public class MenuTests : SceneTest
 	static Sprite Sp(GameObject g) { return g.GetComponent<Image>().sprite; }
 
 	[Fact]
-	public void M5_ControlsAndQuality()
+	public void ControlsAndQuality()
 	{
 		EngineHost.SetBuildIndex(2);
 		PlayerPrefs.SetInt("TruckSelected", 3);
@@ -221,7 +221,7 @@ public class MenuTests : SceneTest
 	[InlineData(0, RCC_Settings.MobileController.SteeringWheel)]
 	[InlineData(1, RCC_Settings.MobileController.TouchScreen)]
 	[InlineData(2, RCC_Settings.MobileController.Gyro)]
-	public void M5_SetControls(int choice, RCC_Settings.MobileController expected)
+	public void SetControls(int choice, RCC_Settings.MobileController expected)
 	{
 		RCC.MobileController = RCC_Settings.MobileController.Joystick;
 		var m = Controls();
@@ -238,7 +238,7 @@ public class MenuTests : SceneTest
 	[InlineData(1500, 0)]
 	[InlineData(3000, 1)]
 	[InlineData(6000, 2)]
-	public void M5_QualityByMemory(int megabytes, int level)
+	public void QualityByMemory(int megabytes, int level)
 	{
 		EngineHost.SetMemory(megabytes);
 		QualitySettings.SetQualityLevel(5);
@@ -248,7 +248,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M6_TruckModelShown()
+	public void TruckModelShown()
 	{
 		var menu = Add<MenuZZ>();
 		menu.TruckSelectionCounter = 3;
@@ -281,7 +281,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M7_Language()
+	public void Language()
 	{
 		var l = Languages(0);
 		Assert.True(l.langs[0].activeSelf);
@@ -312,7 +312,7 @@ public class MenuTests : SceneTest
 	[InlineData(0, false, true)]
 	[InlineData(6, true, false)]
 	[InlineData(3, true, true)]
-	public void M7_LanguageButtonsAtTheEnds(int saved, bool prev, bool next)
+	public void LanguageButtonsAtTheEnds(int saved, bool prev, bool next)
 	{
 		var l = Languages(saved);
 		Assert.True(l.langs[saved].activeSelf);
@@ -321,7 +321,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void M7_NextToLastDisablesNext()
+	public void NextToLastDisablesNext()
 	{
 		var l = Languages(5);
 		l.NextLang();

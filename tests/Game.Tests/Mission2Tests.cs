@@ -25,7 +25,7 @@ public class Mission2Tests : SceneTest
 	static bool Cloned(string name) { return GameObject.Find(name + "(Clone)") != null; }
 
 	[Fact]
-	public void G7_StoneCrusher()
+	public void CrushTheStones()
 	{
 		EngineHost.SetBuildIndex(14);
 		var z = Scene<StoneCrushPoint1>();
@@ -94,7 +94,7 @@ public class Mission2Tests : SceneTest
 	}
 
 	[Fact]
-	public void G8_ContainerAndDumper()
+	public void ContainerAndDumper()
 	{
 		var p = Scene<PickController>(); var d = Scene<DropController>();
 		var u = Scene<TruckUnloader>(); var lid = Scene<LidRotationManager>(); var dump = Scene<DumperRotationManager>();
@@ -129,7 +129,7 @@ public class Mission2Tests : SceneTest
 	}
 
 	[Fact]
-	public void G9_Trees()
+	public void Trees()
 	{
 		var z = Scene<ControlChnageExcuvatorCarToTreePick>(); var z2 = Scene<ControlChnageExcuvatorCarToTreePick2>();
 		var tp = Scene<TreePick>(); var d1 = Scene<TreeDropCollider>(); var d2 = Scene<TreeDropCollider2>(); var l9 = Scene<Level9ObjectsCheck>();
@@ -171,7 +171,7 @@ public class Mission2Tests : SceneTest
 	}
 
 	[Fact]
-	public void G10_RescueTheFamily()
+	public void RescueTheFamily()
 	{
 		var r = Scene<RescueFamily>(); var pc = Scene<PickingController>(); var cc = Scene<CameraChanger>();
 		pc.gameObject.SetActive(false); r.CaterPillarPos.AddComponent<Rigidbody>(); pc.CaterPillar = r.CaterPillarPos;
@@ -209,7 +209,7 @@ public class Mission2Tests : SceneTest
 	}
 
 	[Fact]
-	public void G11_CoupleTheTrailer()
+	public void CoupleTheTrailer()
 	{
 		var t = Chain(100);
 		Enter(t, "PlayerTruck"); Assert.True(t.ChainTrailerBtn.activeSelf);
@@ -239,7 +239,7 @@ public class Mission2Tests : SceneTest
 	[Theory]
 	[InlineData(5)]
 	[InlineData(8)]
-	public void G12_GearButtons(int index)
+	public void GearButtons(int index)
 	{
 		EngineHost.SetBuildIndex(index);
 		var g = Scene<EcuvatorButtonsCheck>();

@@ -76,7 +76,7 @@ public class MissionTests : SceneTest
 	}
 
 	[Theory, MemberData(nameof(ParkZones))]
-	public void G1_ParkToClear(Type type, string tag, string button, string click, int index)
+	public void ParkToClear(Type type, string tag, string button, string click, int index)
 	{
 		var gm = Wire<GameManagerzz>();
 		gm.CarBustedtimer = 100;
@@ -108,7 +108,7 @@ public class MissionTests : SceneTest
 	}
 
 	[Fact]
-	public void G2_SwitchTruckExcavatorCrawler()
+	public void SwitchTruckExcavatorCrawler()
 	{
 		EngineHost.SetBuildIndex(5);
 		var cams = Add<RCCCamManager>();
@@ -138,7 +138,7 @@ public class MissionTests : SceneTest
 	}
 
 	[Fact]
-	public void G2_AtIndex4TheExcavatorSwitchRunsByItself()
+	public void AtIndex4TheExcavatorSwitchRunsByItself()
 	{
 		EngineHost.SetBuildIndex(4);
 		Add<RCCCamManager>();
@@ -150,7 +150,7 @@ public class MissionTests : SceneTest
 	}
 
 	[Fact]
-	public void G2_SwitchContainerTruckAndPickRigs()
+	public void SwitchContainerTruckAndPickRigs()
 	{
 		EngineHost.SetBuildIndex(3);
 		var cams = Add<RCCCamManager>();
@@ -180,7 +180,7 @@ public class MissionTests : SceneTest
 	}
 
 	[Fact]
-	public void G3_CarryTheExcavatorCar()
+	public void CarryTheExcavatorCar()
 	{
 		GameManagerzz.LevelClear = false;
 		var p = Wire<ExcavatorCarPicker>();
@@ -203,7 +203,7 @@ public class MissionTests : SceneTest
 	}
 
 	[Fact]
-	public void G4_ScoopAndDumpLoads()
+	public void ScoopAndDumpLoads()
 	{
 		EngineHost.SetBuildIndex(5);
 		var z = Wire<ControlChnageExcuvatorCarToSandPick>();
@@ -258,7 +258,7 @@ public class MissionTests : SceneTest
 	[Theory]
 	[InlineData(5, true)]
 	[InlineData(28, false)]
-	public void G5_DumpSandFromTheTruck(int index, bool park)
+	public void DumpSandFromTheTruck(int index, bool park)
 	{
 		GameManagerzz.LevelClear = false;
 		EngineHost.SetBuildIndex(index);
@@ -321,7 +321,7 @@ public class MissionTests : SceneTest
 	static void Turn(Action press, Action release, float seconds = 1.5f) { press(); Run(seconds); release(); Frames(); }
 
 	[Fact]
-	public void G6_CrawlerBlade()
+	public void CrawlerBlade()
 	{
 		GameManagerzz.LevelClear = false;
 		var rot = Wire<CatterpillarBladeRotation>();

@@ -30,7 +30,7 @@ public class RadioTests : SceneTest
 	void Fail(GUIPlayRadio gui) { radio.Station.Url = null; gui.Play(); radio.Station.Url = "u"; Frames(); }
 
 	[Fact]
-	public void H11_OneRadioStation()
+	public void OneRadioStation()
 	{
 		var gui = OneStation();
 		Assert.True(play.activeSelf); Assert.False(stop.activeSelf); Assert.Equal("stopped", elapsed.text);
@@ -113,7 +113,7 @@ public class RadioTests : SceneTest
 	}
 
 	[Fact]
-	public void H12_RandomRadioWithEffects()
+	public void RandomRadioWithEffects()
 	{
 		var gui = RandomScene();
 		Assert.False(stopBtn.activeSelf); Assert.Equal("Radio Station", station.text);
@@ -227,7 +227,7 @@ public class RadioTests : SceneTest
 	float Bar(int i) { return bars.transform.GetChild(i).position.y; }
 
 	[Fact]
-	public void H13_SpectrumBars()
+	public void SpectrumBars()
 	{
 		Spectrum(0.1f, 0.2f, 0f, 5f);
 		Assert.Equal(4, bars.transform.childCount); Assert.Equal(4, spectrum.transform.childCount);
@@ -266,7 +266,7 @@ public class RadioTests : SceneTest
 	}
 
 	[Fact]
-	public void H14_RandomMotionAndScroll()
+	public void RandomMotionAndScroll()
 	{
 		var rot = Add<RandomRotator>();
 		rot.Speed = new Vector3(-20, 0, 0); rot.ChangeInterval = new Vector2(5, 5);
