@@ -15,9 +15,9 @@ public class TraileChainScript : MonoBehaviour
 
 	public GameObject RccCarMainCamera;
 
-	private float val1;
+	private float minYaw;
 
-	private float val2;
+	private float maxYaw;
 
 	public float VehicleFixedValue;
 
@@ -46,10 +46,10 @@ public class TraileChainScript : MonoBehaviour
 	{
 		if (ChainVehicle != null)
 		{
-			val1 = ChainVehicle.transform.eulerAngles.y;
-			val1 -= 20f;
-			val2 = ChainVehicle.transform.eulerAngles.y;
-			val2 += 20f;
+			minYaw = ChainVehicle.transform.eulerAngles.y;
+			minYaw -= 20f;
+			maxYaw = ChainVehicle.transform.eulerAngles.y;
+			maxYaw += 20f;
 		}
 		resultangle = Mathf.DeltaAngle(transform.eulerAngles.y, ChainVehicle.transform.eulerAngles.y);
 		resultangle = Mathf.Abs(resultangle);
@@ -59,7 +59,7 @@ public class TraileChainScript : MonoBehaviour
 	{
 		// Example: a yaw of 90 gives a window of 70 to 110, so VehicleFixedValue 100 passes and
 		// 120 does not.
-		if (other.tag == "PlayerTruck" && Mathf.DeltaAngle(val1, VehicleFixedValue) > 0f && Mathf.DeltaAngle(val2, VehicleFixedValue) < 0f)
+		if (other.tag == "PlayerTruck" && Mathf.DeltaAngle(minYaw, VehicleFixedValue) > 0f && Mathf.DeltaAngle(maxYaw, VehicleFixedValue) < 0f)
 		{
 			ChainTrailerBtn.SetActive(true);
 		}
